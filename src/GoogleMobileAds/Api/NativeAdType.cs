@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Specifies the type of native ad.
+    /// </summary>
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// A custom template.
+        /// </summary>
+        CustomTemplate,
+    }
+}
