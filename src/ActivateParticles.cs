@@ -1,7 +1,6 @@
 using UnityEngine;
 using GAF;
 using GAF.Core;
-using GAF.Extensions;
 public class ActivateParticles : MonoBehaviour {
 	ParticleSystem particle;
 	GAFMovieClip clip;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using GAF;
 using GAF.Core;
-using GAF.Extensions;
 
 public class GameOverScreen : MonoBehaviour {
 

@@ -417,6 +417,7 @@ public class GamePlayManager : MonoBehaviour
 
     public void WatchVideoPressed()
     {
+        AdsMgr.ShowAd();
     }
 
     public void VideoWatchedStatus(bool VideoStatus)
