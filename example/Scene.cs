@@ -19,7 +19,7 @@ public class Scene
     public GamePlayManager Game;
     public GameObject Shapes, Timer, Menu, GameScreen, WatchVideo, Pause, GameOver, Splash;
     public GameObject[] Screens;
-    public Text Score, BestScore, Countdown, TotalGames, TotalMatches;
+    public Text Score, FinalScore, BestScore, Countdown, TotalGames, TotalMatches;
     public Slider AudioSlider, MusicSlider;
     public AudioSource[] Sources;
 
@@ -28,6 +28,8 @@ public class Scene
     {
         Host.Reset();
         Scene scene = new Scene();
+        GameObject manager = new GameObject("GamePlayManager");
+        GamePlayManager game = scene.Game = manager.AddComponent<GamePlayManager>();
 
         GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.transform.localPosition = new Vector3(0, 0, -10);
@@ -66,16 +68,16 @@ public class Scene
             }
         }
 
-        scene.Menu = Screen("MenuScreen", true);
+        scene.Menu = Screen("MenuScreen", true, game);
         scene.TotalGames = Label("TotalGames", scene.Menu);
         scene.TotalMatches = Label("TotalMatches", scene.Menu);
         scene.AudioSlider = Make("AudioSlider", scene.Menu).AddComponent<Slider>();
         scene.MusicSlider = Make("MusicSlider", scene.Menu).AddComponent<Slider>();
-        scene.GameScreen = Screen("GameScreen", false);
+        scene.GameScreen = Screen("GameScreen", false, game);
         scene.Score = Label("Score", scene.GameScreen);
         Image scoreFill = Make("ScoreFill", scene.GameScreen).AddComponent<Image>();
-        scene.WatchVideo = Screen("WatchVideoScreen", false);
-        scene.Pause = Screen("PauseScreen", false);
+        scene.WatchVideo = Screen("WatchVideoScreen", false, game);
+        scene.Pause = Screen("PauseScreen", false, game);
 
         scene.GameOver = Make("GameOverScreen", null, false);
         GameOverScreen gameOver = scene.GameOver.AddComponent<GameOverScreen>();
@@ -84,11 +86,12 @@ public class Scene
         for (int i = 0; i < 3; i++)
         {
             gameOver.Stars[i] = Make("Star" + i, scene.GameOver);
-            gameOver.Stars[i].AddComponent<Star>().Scale_Index = 1.5f;
+            gameOver.Stars[i].transform.localScale = new Vector3(2, 2, 1);
+            gameOver.Stars[i].AddComponent<Star>().Scale_Index = 3f;
             gameOver.Particles[i] = Make("StarParticles" + i, scene.GameOver).AddComponent<ParticleSystem>();
         }
         gameOver.Buttons = Make("Buttons", scene.GameOver);
-        Text finalScore = Label("FinalScore", scene.GameOver);
+        scene.FinalScore = Label("FinalScore", scene.GameOver);
         scene.BestScore = Label("BestScore", scene.GameOver);
 
         scene.Splash = Make("SplashScreen");
@@ -97,8 +100,6 @@ public class Scene
         splash.BubbleClip = Clip("BubbleClip");
         scene.Screens = new[] { scene.Splash, scene.Menu, scene.GameScreen, scene.Timer, scene.WatchVideo, scene.Pause, scene.GameOver };
 
-        GameObject manager = new GameObject("GamePlayManager");
-        GamePlayManager game = scene.Game = manager.AddComponent<GamePlayManager>();
         game.ShapeObj = scene.Shapes;
         game.TimerObj = scene.Timer;
         game.MatchiObjList = new List<GameObject>();
@@ -110,7 +111,7 @@ public class Scene
         game.SplashScreen = scene.Splash;
         game.ScoreFill = scoreFill;
         game.PresentScoreTxt = scene.Score;
-        game.PresentScoreTxt_GameOver = finalScore;
+        game.PresentScoreTxt_GameOver = scene.FinalScore;
         game.BestScoreTxt = scene.BestScore;
         game.colorsList = new List<Color>();
         game.SuccessClip = Clip("SuccessClip");
@@ -175,10 +176,12 @@ public class Scene
         return obj;
     }
 
-    static GameObject Screen(string name, bool active)
+    static GameObject Screen(string name, bool active, GamePlayManager game)
     {
         GameObject screen = Make(name, null, active);
-        screen.AddComponent<UiScreenAnimation>().child = Make("Panel", screen);
+        UiScreenAnimation animation = screen.AddComponent<UiScreenAnimation>();
+        animation.child = Make("Panel", screen);
+        animation.GameplayMgr = game;
         return screen;
     }
 
