@@ -14,7 +14,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Scene
 {
-    public static readonly string[] Tags = { "Triangle", "Circle" };
+    static readonly string[] Tags = { "Triangle", "Circle" };
 
     public GamePlayManager Game;
     public GameObject Shapes, Timer, Menu, GameScreen, WatchVideo, Pause, GameOver, Splash;
