@@ -34,8 +34,7 @@ public class AdsManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Finished, skipped and failed results all report the video as watched, so the reward is
-    /// granted even when the ad never played.
+    /// Only a finished video reports the video as watched; a skipped or failed one ends the game.
     /// </summary>
     void HandleShowResult(ShowResult result)
     {
@@ -45,11 +44,11 @@ public class AdsManager : MonoBehaviour
             GamePlayMgr.VideoWatchedStatus (true);
             break;
         case ShowResult.Skipped:
-            GamePlayMgr.VideoWatchedStatus (true);
+            GamePlayMgr.VideoWatchedStatus (false);
             Debug.Log ("The ad was skipped before reaching the end.");
             break;
         case ShowResult.Failed:
-            GamePlayMgr.VideoWatchedStatus (true);
+            GamePlayMgr.VideoWatchedStatus (false);
             Debug.LogError ("The ad failed to be shown.");
             break;
         }

@@ -22,11 +22,11 @@ namespace UnityEngine.Advertisements
         /// <summary>A video is ready while the device is online.</summary>
         public static bool IsReady(string placementId) => Application.internetReachability != NetworkReachability.NotReachable;
 
-        /// <summary>Plays the video to its end and reports it Finished.</summary>
+        /// <summary>Plays the video and reports how it ended, Finished unless Host.VideoResult says otherwise.</summary>
         public static void Show(string placementId, ShowOptions options)
         {
-            Host.Print("[video] " + placementId + " played");
-            options.resultCallback?.Invoke(ShowResult.Finished);
+            Host.Print("[video] " + placementId + (Host.VideoResult == ShowResult.Finished ? " played" : " " + Host.VideoResult));
+            options.resultCallback?.Invoke(Host.VideoResult);
         }
     }
 }

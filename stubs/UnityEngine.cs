@@ -254,6 +254,9 @@ namespace UnityEngine
         /// <summary>The device's network, for Application.internetReachability.</summary>
         public static NetworkReachability Network;
 
+        /// <summary>How the next rewarded video ends: Finished unless a test sets another.</summary>
+        public static Advertisements.ShowResult VideoResult;
+
         /// <summary>Set by Application.Quit.</summary>
         public static bool QuitRequested;
 
@@ -300,6 +303,7 @@ namespace UnityEngine
             frame = -1;
             Time.timeScale = 1f;
             Network = NetworkReachability.ReachableViaLocalAreaNetwork;
+            VideoResult = Advertisements.ShowResult.Finished;
             Social.Active = null;
             Printed.Clear();
         }

@@ -1,6 +1,7 @@
 using System.Linq;
 using GAF.Core;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
@@ -266,6 +267,18 @@ public class GameTests
         Assert.True(scene.Game.SlidingObj);
         Meet(scene, true);
         Assert.Equal("2", scene.Score.text);
+
+        Meet(scene, false);
+        Host.Run(1f);
+        foreach (ShowResult result in new[] { ShowResult.Skipped, ShowResult.Failed })
+        {
+            scene.GameOver.SetActive(false);
+            Host.VideoResult = result;
+            Scene.Click("GamePlayManager", "WatchVideoPressed");
+            Assert.True(scene.GameOver.activeSelf && !scene.Game.InPlayMode);
+        }
+        Host.Run(1.5f);
+        Assert.False(scene.Game.SlidingObj);
     }
 
     [Fact]
