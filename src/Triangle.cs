@@ -57,7 +57,7 @@ public class Triangle : MonoBehaviour
         {
             transform.position = new Vector2(left, 0);
             Debug.Log("left");
-            if (tempFactor <= 0)
+            if (tempFactor < 0)
             {
                 speed = tempFactor;
                 speedFactor = 1;
@@ -78,7 +78,7 @@ public class Triangle : MonoBehaviour
         {
             transform.position = new Vector2(right, 0);
             Debug.Log("right");
-            if (tempFactor <= 0)
+            if (tempFactor < 0)
             {
                 speed = tempFactor;
                 speedFactor = -1;

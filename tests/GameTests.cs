@@ -117,6 +117,12 @@ public class GameTests
         Assert.Equal(4.3125f, System.Math.Abs(x), 3);
         Host.Run(0.2f);
         Assert.True(System.Math.Abs(scene.Game.SlidingObj.transform.position.x) < System.Math.Abs(x));
+
+        scene.Game.ScoreFactor = 0;
+        scene.Game.ActivateShape();
+        x = scene.Game.SlidingObj.transform.position.x;
+        Host.Run(0.2f);
+        Assert.True(System.Math.Abs(scene.Game.SlidingObj.transform.position.x) < System.Math.Abs(x));
     }
 
     [Fact]
