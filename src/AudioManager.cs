@@ -52,15 +52,14 @@ public class AudioManager : MonoBehaviour {
         AudioVolume = PlayerPrefs.GetFloat("Audio");
         MusicVolume = PlayerPrefs.GetFloat("Music");
 
-        // A stored 0 reads the same as an unset key, so a player who slid audio to zero gets 0.5
-        // back next launch.
-        if (AudioVolume == 0)
+        // Only a volume that was never saved gets the default; a saved 0 stays 0.
+        if (!PlayerPrefs.HasKey("Audio"))
         {
             AudioVolume = 0.5f;
         }
 
-        // Same rule for music: zero, or never saved, becomes 0.2.
-        if (MusicVolume == 0)
+        // Same rule for music: never saved becomes 0.2.
+        if (!PlayerPrefs.HasKey("Music"))
         {
             MusicVolume = 0.2f;
         }

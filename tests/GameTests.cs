@@ -85,12 +85,12 @@ public class GameTests
         Assert.True(Social.localUser.authenticated);
         Assert.Equal("4", scene.TotalGames.text);
         Assert.Equal("9", scene.TotalMatches.text);
-        Assert.Equal(0.5f, scene.AudioSlider.value);
+        Assert.Equal(0f, scene.AudioSlider.value);
         Assert.Equal(0.6f, scene.MusicSlider.value);
-        Assert.Equal(0.25f, scene.Sources[2].volume, 5);
+        Assert.Equal(0f, scene.Sources[2].volume);
         Assert.Equal(0.18f, scene.Sources[0].volume, 5);
 
-        scene = Launch(("Audio", 0.7f), ("Music", 0));
+        scene = Launch(("Audio", 0.7f));
         Assert.Equal((0.7f, 0.2f), (scene.AudioSlider.value, scene.MusicSlider.value));
     }
 
