@@ -48,6 +48,7 @@ public class GamePlayManager : MonoBehaviour
     AdsManager AdsMgr;
     AudioManager AudioMgr;
     ServicesManager Services;
+    IEnumerator Resuming;
 
     public AudioClip SuccessClip;
     public AudioClip FailureClip;
@@ -107,8 +108,12 @@ public class GamePlayManager : MonoBehaviour
 
     public void ResumeGame()
     {
-        StopCoroutine(Resume());
-        StartCoroutine(Resume());
+        if (Resuming != null)
+        {
+            StopCoroutine(Resuming);
+        }
+        Resuming = Resume();
+        StartCoroutine(Resuming);
 
 
 
