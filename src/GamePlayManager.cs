@@ -92,7 +92,7 @@ public class GamePlayManager : MonoBehaviour
 
     }
 
-    public bool Ispaused()
+    public bool IsInPlayMode()
     {
         return InPlayMode;
     }

@@ -27,8 +27,7 @@ public class Triangle : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Ispaused returns true while in play mode, so the shape moves only during play.
-        if (gamePlayMgr.Ispaused())
+        if (gamePlayMgr.IsInPlayMode())
         {
             float pos = transform.position.x;
             // Moves speed units per frame, not per second. For example, 0.1 at 60 fps is 6 units a
