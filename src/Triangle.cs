@@ -44,10 +44,10 @@ public class Triangle : MonoBehaviour
         gamePlayMgr = GameObject.Find("GamePlayManager").GetComponent<GamePlayManager>();
         left = gamePlayMgr.leftBorder;
         right = gamePlayMgr.rightBorder;
-        PLaceAndMoveTriangle();
+        PlaceAndMoveTriangle();
     }
 
-    void PLaceAndMoveTriangle()
+    void PlaceAndMoveTriangle()
     {
         // Range(0, 6) gives 0–5, so each side is picked half the time.
         int random = UnityEngine.Random.Range(0, 6);
