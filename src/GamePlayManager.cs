@@ -283,7 +283,7 @@ public class GamePlayManager : MonoBehaviour
         AudioMgr.PlayInGameClip(SuccessClip);
         Score++;
         StatMgr.IncrementTotalMatches(1);
-        IncrementTotalLolliposCountAndUnlockAchievements(Score);
+        UnlockAchievements(Score);
         AdjustScoreFill();
         AdjustScoreFactor();
         if (Score >= 10)
@@ -301,7 +301,7 @@ public class GamePlayManager : MonoBehaviour
         PresentScoreTxt.text = Score.ToString();
     }
 
-    private void IncrementTotalLolliposCountAndUnlockAchievements(int score)
+    private void UnlockAchievements(int score)
     {
 
         switch (StatMgr.TotalShapesMatched)
