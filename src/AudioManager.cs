@@ -40,7 +40,7 @@ public class AudioManager : MonoBehaviour {
     {
         // Expects at least three AudioSources on the main camera, ordered background, UI, in-game;
         // fewer throws here.
-        GameAudios = Camera.main.GetComponents<AudioSource>() as AudioSource[];
+        GameAudios = Camera.main.GetComponents<AudioSource>();
 
         BgAudio = GameAudios[0];
         UiAudio = GameAudios[1];
