@@ -59,9 +59,6 @@ public class GameOverScreen : MonoBehaviour {
 
         present = 0;
 
-        // Buttons wait one second per star, e.g. 3 stars keep them hidden for 3 seconds.
-        float PresentTime = StarTime;
-
         Buttons.SetActive(false);
 
         DisableStars();
@@ -72,7 +69,8 @@ public class GameOverScreen : MonoBehaviour {
 
         StartCoroutine(ActivateStar(StarsCount));
 
-        yield return new WaitForSeconds(PresentTime);
+        // Buttons wait one second per star, e.g. 3 stars keep them hidden for 3 seconds.
+        yield return new WaitForSeconds(StarTime);
 
         Buttons.SetActive(true);
     }

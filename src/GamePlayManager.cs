@@ -264,16 +264,13 @@ public class GamePlayManager : MonoBehaviour
     public void ActivateShape()
     {
         int random = UnityEngine.Random.Range(0, 6);
-        GameObject slidingObj = null;
         if (random >= 3)
         {
-            slidingObj = Instantiate(MainShapeList[0]);
-            SlidingObj = slidingObj;
+            SlidingObj = Instantiate(MainShapeList[0]);
         }
         else
         {
-            slidingObj = Instantiate(MainShapeList[1]);
-            SlidingObj = slidingObj;
+            SlidingObj = Instantiate(MainShapeList[1]);
         }
 
 
@@ -446,7 +443,6 @@ public class GamePlayManager : MonoBehaviour
         {
             AudioMgr.PlayInGameClip(FailureClip);
             SetGameCount();
-            int temp = PlayerPrefs.GetInt("score");
             StatMgr.IncrementTotalGames(1);
             InPlayMode = false;
             gameover = true;
@@ -505,8 +501,7 @@ public class GamePlayManager : MonoBehaviour
 
     private void SetBestScore()
     {
-        int temp = PlayerPrefs.GetInt("BestScore");
-        if (temp < Score)
+        if (PlayerPrefs.GetInt("BestScore") < Score)
         {
             PlayerPrefs.SetInt("BestScore", Score);
         }

@@ -105,8 +105,7 @@ public class Triangle : MonoBehaviour
     {
         if (other.tag == tag)
         {
-            ActivateParticles temp = other.GetComponent<ActivateParticles>();
-            temp.ActivateParticle(true);
+            other.GetComponent<ActivateParticles>().ActivateParticle(true);
             Debug.Log("success");
             gamePlayMgr.IncrementScore();
             // Spawned after scoring, so the new shape reads the ScoreFactor that IncrementScore
