@@ -53,7 +53,7 @@ public class GameOverScreen : MonoBehaviour {
     IEnumerator PlayGameOverAnim()
     {
         // Starts from zero scale so the screen grows in; OnDisable resets it for the next show.
-        transform.localScale = new Vector2(0, 0);
+        transform.localScale = Vector2.zero;
         StarsCount = GamePlayMgr.StarCount;
         StarTime = StarsCount;
 
@@ -114,7 +114,7 @@ public class GameOverScreen : MonoBehaviour {
 
     void OnDisable()
     {
-        transform.localScale = new Vector2(0, 0);
+        transform.localScale = Vector2.zero;
     }
 
 }
